@@ -1,25 +1,6 @@
 using UnityEngine;
 
 /// <summary>
-/// Text for the menu scene's buttons and settings labels, including the on and off words for sound.
-/// </summary>
-struct TxtLocalization_scene01
-{
-    public string button_Start;
-
-    public string button_settings;
-
-    public string button_Exit;
-
-    public string sign_pushPower;
-    public string sign_bombPower;
-    public string sign_isSound;
-
-    public string sign_isSound_on;
-    public string sign_isSound_off;
-}
-
-/// <summary>
 /// Text for the action scene: menu buttons plus one field for each spawn and tool button.
 /// </summary>
 struct TxtLocalization_scene02
