@@ -1,0 +1,96 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class MenuTests : Game
+{
+    [Fact]
+    public void IntroThrowsOnTheirTimersThenLoadsTheMenu()
+    {
+        Run("wait 2.1");
+        Assert.Null(Find("CrateThrower"));
+        Rigidbody crate = Find("Crate").GetComponent<Rigidbody>();
+        Assert.True(crate.velocity.z > 0 && crate.angularVelocity.y > 0);
+        Run("wait 1");
+        Assert.True(Find("IntroDude").activeSelf && Find("IntroDude").GetComponent<Rigidbody>().velocity.magnitude > 0);
+        Assert.False(Find("IntroDude2").activeSelf);
+        Run("wait 1");
+        Assert.True(Find("IntroDude2").activeSelf);
+        Assert.Null(Find("DudePusher"));
+        Assert.Equal(2, Player.Roots().Count(g => g.name == "Crate"));
+        Assert.Null(Find("Lamp").transform.parent);
+        Assert.True(Find("HangingCrate").GetComponent<Rigidbody>().isKinematic);
+        Run("wait 1.1");
+        Assert.False(Find("HangingCrate").GetComponent<Rigidbody>().isKinematic);
+        Assert.False(Said("scene 1 loaded"));
+        Run("wait 5");
+        Assert.True(Said("scene 1 loaded"));
+        Assert.NotNull(Find("StartButton"));
+    }
+
+    [Fact]
+    public void LanguageStepsBetweenEnglishAndRussianBothWays()
+    {
+        Run(ToMenu);
+        Assert.Equal("Start", Text("StartButton"));
+        Assert.Equal("Sound:", Text("SoundLabel"));
+        Run("press Localization Localization_Change true");
+        Assert.Equal("Старт", Text("StartButton"));
+        Assert.Equal("Сила толчка:", Text("PushLabel"));
+        Run("press Localization Localization_Change true");
+        Assert.Equal("Options", Text("OptionsButton"));
+        Run("press Localization Localization_Change false");
+        Assert.Equal("Выход", Text("ExitButton"));
+    }
+
+    [Fact]
+    public void SwitchesShowTheStoredValuesAndStepWithWraparound()
+    {
+        staticSettingsHolder.Explosion_power = 4;
+        Run(ToMenu + "press OptionsButton OpenSettings");
+        Assert.Equal("On", Text("SoundSwitch"));
+        Assert.Equal("2", Text("PushSwitch"));
+        Assert.Equal("4", Text("ExplosionSwitch"));
+        Run("press SoundSwitch Button_Sound_Switch");
+        Assert.Equal("Off", Text("SoundSwitch"));
+        Run("press SoundSwitch Button_Sound_Switch");
+        Assert.Equal("On", Text("SoundSwitch"));
+        Run("press PushSwitch Button_Push_Change true\npress PushSwitch Button_Push_Change true");
+        Assert.Equal("1", Text("PushSwitch"));
+        Run("press PushSwitch Button_Push_Change false");
+        Assert.Equal("3", Text("PushSwitch"));
+        Run("press ExplosionSwitch Button_Explosion_Change true");
+        Assert.Equal("1", Text("ExplosionSwitch"));
+        Run("press ExplosionSwitch Button_Explosion_Change false");
+        Assert.Equal("4", Text("ExplosionSwitch"));
+        Run("press SoundSwitch Button_Sound_Switch\npress StartButton LoadScene 2\nwait 1\npress SettingsButton Button_activate_settings_window\nwait 0.1");
+        Assert.Equal("Off", Text("SoundSwitch"));
+        Assert.Equal("3", Text("PushSwitch"));
+        Assert.Equal("4", Text("ExplosionSwitch"));
+    }
+
+    [Fact]
+    public void OptionsOpensTheMenuPanelAndCloseButtonClosesIt()
+    {
+        Run(ToMenu + "press OptionsButton OpenSettings");
+        Assert.True(Find("SettingsPanel").activeSelf);
+        Run("press CloseButton CloseTab");
+        Assert.False(Find("SettingsPanel").activeSelf);
+    }
+
+    [Fact]
+    public void ButtonsAndKeysMoveBetweenScenesAndExitEndsThePlayer()
+    {
+        Run(ToSandbox);
+        Assert.NotNull(Find("Spawner"));
+        Run("key Cancel\nwait 0.1");
+        Assert.NotNull(Find("StartButton"));
+        Run("press StartButton LoadScene 2\nwait 0.1\nkey Restart\nwait 0.1");
+        Assert.NotNull(Find("IntroTimer"));
+        Run(ToSandbox + "press CloseButton BackToMainMenu\nwait 0.1");
+        Assert.NotNull(Find("StartButton"));
+        Run("press ExitButton QuitApp\nwait 5");
+        Assert.True(Player.quit);
+        Assert.NotNull(Find("StartButton"));
+    }
+}
