@@ -60,9 +60,8 @@ public class Localization_scene01 : MonoBehaviour
     {
         Localization_Generate_scene01();
         Localization_Fill_ListOfLocalizations();
-        // Always begins on index 0, whatever Translator holds. The first Localization_Change then
-        // steps from Translator's stored index, not from the language on screen.
-        Localization_loadDefault();
+        // Begins on the language that Translator holds, so the menu keeps the one chosen last.
+        Localization_Rewrite_currentLang();
         Localization_UpdateButtons();
     }
 

@@ -29,7 +29,7 @@ public class MenuTests : Game
     }
 
     [Fact]
-    public void LanguageStepsBetweenEnglishAndRussianBothWays()
+    public void LanguageStepsBothWaysAndTheMenuOpensInTheLastOne()
     {
         Run(ToMenu);
         Assert.Equal("Start", Text("StartButton"));
@@ -41,6 +41,10 @@ public class MenuTests : Game
         Assert.Equal("Options", Text("OptionsButton"));
         Run("press Localization Localization_Change false");
         Assert.Equal("Выход", Text("ExitButton"));
+        Run("press StartButton LoadScene 2\nwait 1\nkey Cancel\nwait 1");
+        Assert.Equal("Старт", Text("StartButton"));
+        Run("press Localization Localization_Change true");
+        Assert.Equal("Start", Text("StartButton"));
     }
 
     [Fact]
