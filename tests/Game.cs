@@ -1,5 +1,7 @@
+using System.Linq;
 using GoogleMobileAds.Api;
 using UnityEngine;
+using Xunit;
 
 /// <summary>
 /// Each test starts the player afresh, as the example does, and runs the example's commands.
@@ -51,5 +53,34 @@ public class Game
     protected static bool Said(string line)
     {
         return Player.lines.Contains(line);
+    }
+
+    protected static int Heard(string clip)
+    {
+        return Player.lines.Count(l => l.StartsWith("sound " + clip));
+    }
+
+    /// <summary>
+    /// Taps pixel (x, y) with the spawner set to that category and entry; (400, 300) hits the
+    /// ground at the origin, and each 100 pixels to the side are 4.3 units along x.
+    /// </summary>
+    protected static void Spawn(int actionId, int objectId, int x = 400, int y = 300)
+    {
+        Run("press Spawner Apply_ActionID " + actionId + "\npress Spawner Apply_ActionID2 0\npress Spawner Apply_ObjectID " + objectId + "\ntap " + x + " " + y);
+    }
+
+    protected static GameObject Last(string name)
+    {
+        return Player.Roots().LastOrDefault(g => g.name == name);
+    }
+
+    protected static Rigidbody Body(string name)
+    {
+        return Last(name).GetComponent<Rigidbody>();
+    }
+
+    protected static void Near(Vector3 expected, Vector3 actual)
+    {
+        Assert.True((expected - actual).magnitude < 0.02f, "expected " + expected + ", got " + actual);
     }
 }
