@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -127,7 +128,7 @@ public static class Scenes
         var cluster = clusterBomb.AddComponent<bomb_Exp02>();
         Rigidbody[] pieces = { Part("Piece1", -0.3f, 0, clusterBomb), Part("Piece2", 0.3f, 0, clusterBomb), Part("Bomblet1", 0, 0.3f, clusterBomb), Part("Bomblet2", 0, -0.3f, clusterBomb) };
         cluster.rbToActivate = pieces;
-        cluster.colToActivate = new[] { pieces[0].GetComponent<Collider>(), pieces[1].GetComponent<Collider>(), pieces[2].GetComponent<Collider>(), pieces[3].GetComponent<Collider>() };
+        cluster.colToActivate = pieces.Select(p => p.GetComponent<Collider>()).ToArray();
         cluster.objToDeactivate = new[] { Make("Case", 0, 0, 0, clusterBomb) };
         cluster.dynTimers = new bomb_Exp01[2];
         for (int i = 0; i < 2; i++)
@@ -146,7 +147,7 @@ public static class Scenes
         dude.AddComponent<Animator>();
         var controller = dude.AddComponent<dude02_controller>();
         controller.dudeParts = new[] { Part("Head", 0, 0.75f, dude), Part("Torso", 0, 0.1f, dude), Part("Legs", 0, -0.6f, dude) };
-        controller.dudeCols = new[] { controller.dudeParts[0].GetComponent<Collider>(), controller.dudeParts[1].GetComponent<Collider>(), controller.dudeParts[2].GetComponent<Collider>() };
+        controller.dudeCols = controller.dudeParts.Select(p => p.GetComponent<Collider>()).ToArray();
         controller.rb_for_Velocity_inherit = controller.dudeParts[1];
         var config = dude.AddComponent<dudeConfig>();
         config.dudeMats = new[] { new Material("skin_blue"), new Material("skin_red") };
