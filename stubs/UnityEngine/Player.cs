@@ -55,10 +55,7 @@ namespace UnityEngine
         /// </summary>
         public static void Reset()
         {
-            foreach (GameObject g in Roots())
-            {
-                g.Remove();
-            }
+            RemoveScene();
             lines.Clear();
             dying.Clear();
             later.Clear();
@@ -90,13 +87,7 @@ namespace UnityEngine
                 Step();
             }
             Time.deltaTime = length * Time.timeScale;
-            foreach (MonoBehaviour s in Scripts())
-            {
-                if (s.started && Runs(s))
-                {
-                    Send(s, "Update", null);
-                }
-            }
+            SendToRunning("Update");
             foreach (var d in Take(dying))
             {
                 if (d.t - Time.deltaTime > 1e-4f)
@@ -113,10 +104,7 @@ namespace UnityEngine
             {
                 int n = sceneToLoad;
                 sceneToLoad = -1;
-                foreach (GameObject g in Roots())
-                {
-                    g.Remove();
-                }
+                RemoveScene();
                 Print("scene " + n + " loaded");
                 builders[n]();
             }
@@ -124,13 +112,7 @@ namespace UnityEngine
 
         static void Step()
         {
-            foreach (MonoBehaviour s in Scripts())
-            {
-                if (s.started && Runs(s))
-                {
-                    Send(s, "FixedUpdate", null);
-                }
-            }
+            SendToRunning("FixedUpdate");
             foreach (GameObject g in GameObject.scene.Where(g => g.activeInHierarchy).ToList())
             {
                 Rigidbody rb = g.GetComponent<Rigidbody>();
@@ -170,6 +152,28 @@ namespace UnityEngine
             Vector3 va = Velocity(a), vb = Velocity(b);
             SendAll(a.gameObject, "OnCollisionEnter", new Collision { relativeVelocity = va - vb, gameObject = b.gameObject });
             SendAll(b.gameObject, "OnCollisionEnter", new Collision { relativeVelocity = vb - va, gameObject = a.gameObject });
+        }
+
+        static void RemoveScene()
+        {
+            foreach (GameObject g in Roots())
+            {
+                g.Remove();
+            }
+        }
+
+        /// <summary>
+        /// The message to every started script that is enabled on an active object.
+        /// </summary>
+        static void SendToRunning(string message)
+        {
+            foreach (MonoBehaviour s in Scripts())
+            {
+                if (s.started && Runs(s))
+                {
+                    Send(s, message, null);
+                }
+            }
         }
 
         static Vector3 Velocity(Collider col)
