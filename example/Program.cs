@@ -82,13 +82,13 @@ public static class Program
     }
 
     /// <summary>
-    /// A UI button: the method on the object's script that has it, with the object selected for
-    /// that frame.
+    /// A UI button: the method on the active object's script that has it, called in the Update part
+    /// of the frame that it runs, with the object selected for that frame.
     /// </summary>
     static void Press(string[] w)
     {
         GameObject target = Player.Find(w[1]);
-        Component script = target?.GetComponents<Component>().FirstOrDefault(c => c.GetType().GetMethod(w[2]) != null);
+        Component script = target?.activeInHierarchy == true ? target.GetComponents<Component>().FirstOrDefault(c => c.GetType().GetMethod(w[2]) != null) : null;
         if (script == null)
         {
             Player.Print("nothing to press: " + w[1] + " " + w[2]);
@@ -97,15 +97,17 @@ public static class Program
         MethodInfo method = script.GetType().GetMethod(w[2]);
         object[] args = method.GetParameters().Select(p => Convert.ChangeType(w[3], p.ParameterType, CultureInfo.InvariantCulture)).ToArray();
         EventSystem.current.currentSelectedGameObject = target;
-        try
+        Player.Frame(Player.step, () =>
         {
-            method.Invoke(script, args);
-        }
-        catch (TargetInvocationException e)
-        {
-            Player.Print(e.InnerException.GetType().Name + ": " + e.InnerException.Message + " (in " + script.GetType().Name + "." + w[2] + ")");
-        }
-        Player.Frame(Player.step);
+            try
+            {
+                method.Invoke(script, args);
+            }
+            catch (TargetInvocationException e)
+            {
+                Player.Print(e.InnerException.GetType().Name + ": " + e.InnerException.Message + " (in " + script.GetType().Name + "." + w[2] + ")");
+            }
+        });
         EventSystem.current.currentSelectedGameObject = null;
     }
 

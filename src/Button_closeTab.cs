@@ -25,6 +25,7 @@ public class Button_closeTab : MonoBehaviour
         {
             globalAdsStatus.Set_AdApp_UNInitialized();
         }
+        Time.timeScale = 1f;
         SceneManager.LoadScene(1);
     }
 }

@@ -16,12 +16,14 @@ public class backToMainMenu : MonoBehaviour
         // Cancel loads scene 1 and Restart loads scene 0, by build index.
         if (Input.GetButtonDown("Cancel"))
         {
+            Time.timeScale = 1f;
             SceneManager.LoadScene(1);
 
         }
 
         if (Input.GetButtonDown("Restart"))
         {
+            Time.timeScale = 1f;
             SceneManager.LoadScene(0);
         }
 

@@ -10,6 +10,7 @@ public class Game
 {
     protected const string ToMenu = "wait 11\n";
     protected const string ToSandbox = "wait 11\npress StartButton LoadScene 2\nwait 1\n";
+    protected const string Pause = "press SettingsButton Button_activate_settings_window\n";
 
     public Game()
     {

@@ -51,7 +51,8 @@ public class MenuTests : Game
     public void SwitchesShowTheStoredValuesAndStepWithWraparound()
     {
         staticSettingsHolder.Explosion_power = 4;
-        Run(ToMenu + "press OptionsButton OpenSettings");
+        Run(ToMenu + "press SoundSwitch Button_Sound_Switch\npress OptionsButton OpenSettings\nwait 0.1");
+        Assert.True(Said("nothing to press: SoundSwitch Button_Sound_Switch"));
         Assert.Equal("On", Text("SoundSwitch"));
         Assert.Equal("2", Text("PushSwitch"));
         Assert.Equal("4", Text("ExplosionSwitch"));
@@ -67,7 +68,7 @@ public class MenuTests : Game
         Assert.Equal("1", Text("ExplosionSwitch"));
         Run("press ExplosionSwitch Button_Explosion_Change false");
         Assert.Equal("4", Text("ExplosionSwitch"));
-        Run("press SoundSwitch Button_Sound_Switch\npress StartButton LoadScene 2\nwait 1\npress SettingsButton Button_activate_settings_window\nwait 0.1");
+        Run("press SoundSwitch Button_Sound_Switch\npress StartButton LoadScene 2\nwait 1\n" + Pause + "wait 0.1");
         Assert.Equal("Off", Text("SoundSwitch"));
         Assert.Equal("3", Text("PushSwitch"));
         Assert.Equal("4", Text("ExplosionSwitch"));
@@ -87,11 +88,15 @@ public class MenuTests : Game
     {
         Run(ToSandbox);
         Assert.NotNull(Find("Spawner"));
-        Run("key Cancel\nwait 0.1");
+        Run(Pause + "key Cancel\nwait 0.1");
         Assert.NotNull(Find("StartButton"));
-        Run("press StartButton LoadScene 2\nwait 0.1\nkey Restart\nwait 0.1");
+        Assert.Equal(1f, Time.timeScale);
+        Run("press StartButton LoadScene 2\nwait 0.1\n" + Pause + "key Restart\nwait 0.1");
         Assert.NotNull(Find("IntroTimer"));
-        Run(ToSandbox + "press CloseButton BackToMainMenu\nwait 0.1");
+        Run(ToSandbox + Pause + "press CloseButton BackToMainMenu\nwait 0.1");
+        Assert.NotNull(Find("StartButton"));
+        Run("press StartButton LoadScene 7\nwait 0.1");
+        Assert.Contains(Player.lines, l => l.StartsWith("error: ") && l.Contains("7"));
         Assert.NotNull(Find("StartButton"));
         Run("press ExitButton QuitApp\nwait 5");
         Assert.True(Player.quit);

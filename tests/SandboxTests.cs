@@ -13,7 +13,7 @@ public class SandboxTests : Game
         Run(ToSandbox);
         Spawn(1, 0, 600);
         Spawn(0, 0);
-        Run("press Spawner Apply_ActionID 4\ntap 400 300\npress SettingsButton Button_activate_settings_window");
+        Run("press Spawner Apply_ActionID 4\ntap 400 300\n" + Pause);
         Assert.True(Find("SettingsWindow").activeSelf);
         Vector3 at = Last("Crate").transform.position;
         Run("wait 5");
@@ -25,6 +25,10 @@ public class SandboxTests : Game
         Spawn(0, 0, 200);
         Run("press Spawner Apply_ActionID 4\ntap 200 300");
         Near(new Vector3(0, 15, 45), Body("Crate").velocity);
+        Run(Pause + "press CloseButton BackToMainMenu\nwait 0.1\npress StartButton LoadScene 2\nwait 0.1");
+        Spawn(1, 0);
+        Run("wait 4.1");
+        Assert.Null(Last("Bomb"));
     }
 
     [Fact]
@@ -109,7 +113,7 @@ public class SandboxTests : Game
     {
         Run(ToSandbox);
         Spawn(2, 0, 700);
-        Run("wait 0.1\npress Spawner Apply_RagdollMatID 1");
+        Run("press Spawner Apply_RagdollMatID 1");
         Spawn(2, 0);
         Run("wait 25");
         Assert.Equal(new[] { "Body material skin_blue", "Body material skin_red" }, Player.lines.Where(l => l.StartsWith("Body material")));
@@ -300,7 +304,7 @@ public class SandboxTests : Game
         Assert.Null(InterstitialAd.open);
         Assert.Equal(1f, Time.timeScale);
         Assert.Null(Last("Crate"));
-        Run("press CloseButton BackToMainMenu\nwait 0.1");
+        Run(Pause + "press CloseButton BackToMainMenu\nwait 0.1");
         Assert.True(globalAdsStatus.GetAdApp_Status());
     }
 
@@ -314,7 +318,7 @@ public class SandboxTests : Game
         Run("key Cancel\nwait 0.1\npress StartButton LoadScene 2\nwait 0.1");
         Assert.Equal(2, Player.lines.Count(l => l.StartsWith("ads: initialize")));
         Assert.True(globalAdsStatus.GetAdApp_Status());
-        Run("press CloseButton BackToMainMenu\nwait 0.1");
+        Run(Pause + "press CloseButton BackToMainMenu\nwait 0.1");
         Assert.False(globalAdsStatus.GetAdApp_Status());
     }
 

@@ -15,7 +15,7 @@ namespace UnityEngine
         public static bool quit;
         internal static List<(Object obj, float t)> dying = new List<(Object obj, float t)>();
         internal static int sceneToLoad = -1;
-        static Dictionary<int, Action> builders = new Dictionary<int, Action>();
+        internal static Dictionary<int, Action> builders = new Dictionary<int, Action>();
         static List<Action> later = new List<Action>();
         static HashSet<(Collider, Collider)> contacts = new HashSet<(Collider, Collider)>();
         static Dictionary<(Type, string), MethodInfo> messages = new Dictionary<(Type, string), MethodInfo>();
@@ -68,7 +68,10 @@ namespace UnityEngine
             Time.timeScale = 1f;
         }
 
-        public static void Frame(float length)
+        /// <summary>
+        /// One frame; a click, if given, comes in its Update part, after the Starts and the physics.
+        /// </summary>
+        public static void Frame(float length, Action click = null)
         {
             foreach (Action action in Take(later))
             {
@@ -87,6 +90,7 @@ namespace UnityEngine
                 Step();
             }
             Time.deltaTime = length * Time.timeScale;
+            click?.Invoke();
             SendToRunning("Update");
             foreach (var d in Take(dying))
             {
@@ -292,6 +296,11 @@ namespace UnityEngine.SceneManagement
     {
         public static void LoadScene(int sceneBuildIndex)
         {
+            if (!Player.builders.ContainsKey(sceneBuildIndex))
+            {
+                Debug.LogError("Scene with build index " + sceneBuildIndex + " couldn't be loaded: it is not in the build");
+                return;
+            }
             Player.sceneToLoad = sceneBuildIndex;
         }
     }
