@@ -97,17 +97,7 @@ public static class Program
         MethodInfo method = script.GetType().GetMethod(w[2]);
         object[] args = method.GetParameters().Select(p => Convert.ChangeType(w[3], p.ParameterType, CultureInfo.InvariantCulture)).ToArray();
         EventSystem.current.currentSelectedGameObject = target;
-        Player.Frame(Player.step, () =>
-        {
-            try
-            {
-                method.Invoke(script, args);
-            }
-            catch (TargetInvocationException e)
-            {
-                Player.Print(e.InnerException.GetType().Name + ": " + e.InnerException.Message + " (in " + script.GetType().Name + "." + w[2] + ")");
-            }
-        });
+        Player.Frame(Player.step, () => Player.Call(script, w[2], () => method.Invoke(script, args)));
         EventSystem.current.currentSelectedGameObject = null;
     }
 

@@ -228,7 +228,10 @@ namespace UnityEngine
             }
         }
 
-        static void Call(object target, string what, Action action)
+        /// <summary>
+        /// Runs the action; an exception in it is printed as the engine logs it, and play goes on.
+        /// </summary>
+        public static void Call(object target, string what, Action action)
         {
             try
             {
