@@ -136,5 +136,11 @@ public class ads_1_2_AD_start : MonoBehaviour
 
     }
 
+    // Releases the interstitial when the scene is left, also when the ad was never closed.
+    void OnDestroy()
+    {
+        interstitial.Destroy();
+    }
+
     #endregion
 }

@@ -104,8 +104,7 @@ public class itemSpawner : MonoBehaviour
     {
         Debug.Log("Add force to point of click");
 
-        // pushObj is null when the click hit nothing with a Rigidbody. It is also left as it was
-        // when the ray hit nothing at all.
+        // pushObj is null when the click hit nothing with a Rigidbody, or nothing at all.
         if (pushObj != null)
         {
             if (pushObj.gameObject.tag == "Obj_cart")
@@ -181,6 +180,7 @@ public class itemSpawner : MonoBehaviour
 
             return Hit.point;
         }
+        pushObj = null;
         // On a miss this returns Vector3.forward, so a spawn or throw then aims at world (0,0,1).
         return Vector3.forward;
         

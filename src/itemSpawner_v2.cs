@@ -160,14 +160,14 @@ public class itemSpawner_v2 : MonoBehaviour
             }
             else
             {
-             // A hit without a Rigidbody clears pushObj; a miss keeps the previous pushObj and
-             // pushNormal.
+             // A hit without a Rigidbody clears pushObj, and so does a miss below.
              pushObj = null;
             }
 
             pointVector = hit.point;         
             return pointVector;
         }
+        pushObj = null;
   
         return pointVector;     
     }

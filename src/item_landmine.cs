@@ -11,6 +11,7 @@ public class item_landmine : MonoBehaviour
     public float bombExplosionForce = 350f;
     public GameObject ExplosionEffect;
     public float bombExplosionForce_multiplier_dude = 6f;
+    bool wasTriggered;
 
 
     // Start is called before the first frame update
@@ -24,8 +25,13 @@ public class item_landmine : MonoBehaviour
     private void OnTriggerEnter(Collider other)
     {
         Debug.Log("вызов OnTriggerEnter у мины");
-        // Several triggers in one physics step may each run Explode before Destroy takes effect.
-        Explode();
+        // wasTriggered keeps several triggers in one physics step from each running Explode
+        // before Destroy takes effect.
+        if (!wasTriggered)
+        {
+            wasTriggered = true;
+            Explode();
+        }
     }
 
     void Explode()

@@ -1,8 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Spawns a ragdoll prefab but pushes a Rigidbody taken from this spawner's own first child, not
-/// from the spawned copy.
+/// Spawns a ragdoll prefab and pushes the Rigidbody on the spawned copy's first child.
 /// </summary>
 public class objectThrower_dude : MonoBehaviour
 {
@@ -29,16 +28,7 @@ public class objectThrower_dude : MonoBehaviour
 
         if (spawnAfterSeconds == false)
         {
-            // When throwing immediately, this runs before rb is assigned below, so rb is still
-            // null during this first throw.
             ThrowObjectToScene();
-        }
-
-        // Needs at least one child, otherwise GetChild(0) throws.
-        rb = gameObject.transform.GetChild(0).gameObject.GetComponent<Rigidbody>();
-        if (rb == null)
-        {
-            Debug.Log("У куклы не найден ригидбоди");
         }
     }
 
@@ -75,15 +65,18 @@ public class objectThrower_dude : MonoBehaviour
         {
             obj1 = Instantiate(objectToThrow, gameObject.transform.position, Quaternion.identity);
         }
-        
-        
+
+        // The spawned copy needs at least one child, otherwise GetChild(0) throws.
+        rb = obj1.transform.GetChild(0).gameObject.GetComponent<Rigidbody>();
+        if (rb == null)
+        {
+            Debug.Log("У куклы не найден ригидбоди");
+        }
 
         if (applyForce)
         {
             Debug.Log("ForceApplied");
             Vector3 dir = pointToThrow.position - gameObject.transform.position;
-            // The impulse goes to the child of this spawner, and the spawner is destroyed right
-            // after.
             rb.AddForce(dir * throwForce, ForceMode.Impulse);
         }
 

@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Like objectThrower_dude, but it finds the Rigidbody to push by its tag among this object's
-/// children.
+/// Like objectThrower_dude, but it finds the Rigidbody to push by its tag among the spawned copy's
+/// parts.
 /// </summary>
 public class objectThrower_dude_v2 : MonoBehaviour
 {
@@ -27,23 +27,8 @@ public class objectThrower_dude_v2 : MonoBehaviour
     {
         spawnerRot = this.gameObject.transform.rotation;
 
-        // With several tagged bodies, the last one in hierarchy order wins. With none, the field
-        // stays null.
-        Rigidbody[] rigids =  gameObject.GetComponentsInChildren<Rigidbody>();
-        foreach(Rigidbody rigg in rigids)
-        {
-            if (rigg.tag == "intro_dude_partToThrow")
-            {
-                rb_for_velocity_impulse = rigg;
-                Debug.Log("Нашелся ригидбоди для кидания");
-            }
-        }
-        
-
-
         if (spawnAfterSeconds == false)
         {
-            // The body is looked up before the throw, so an immediate throw already has it.
             ThrowDude();
         }
 
@@ -78,15 +63,23 @@ public class objectThrower_dude_v2 : MonoBehaviour
         {
             obj1 = Instantiate(objectToThrow, gameObject.transform.position, Quaternion.identity);
         }
-        
-        
+
+        // With several tagged bodies, the last one in hierarchy order wins. With none, the field
+        // stays null.
+        Rigidbody[] rigids =  obj1.GetComponentsInChildren<Rigidbody>();
+        foreach(Rigidbody rigg in rigids)
+        {
+            if (rigg.tag == "intro_dude_partToThrow")
+            {
+                rb_for_velocity_impulse = rigg;
+                Debug.Log("Нашелся ригидбоди для кидания");
+            }
+        }
 
         if (applyForce)
         {
             Debug.Log("ForceApplied");
             Vector3 dir = pointToThrow.position - gameObject.transform.position;
-            // This pushes a body under the spawner, not under the spawned copy, and the spawner is
-            // destroyed straight after.
             rb_for_velocity_impulse.AddForce(dir * throwForce, ForceMode.Impulse);
         }
 

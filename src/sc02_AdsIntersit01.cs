@@ -29,13 +29,12 @@ public class sc02_AdsIntersit01 : MonoBehaviour
             
 
             InitializeAds();
-            // Loading happens only on the first initialisation. When the status is already set,
-            // interstitial stays null and ShowAd would dereference it.
-            InitAndLoad_Interstit();
             
             globalAdsStatus.Set_AdApp_Initialized();
 
         }
+        // Loaded whatever the status says, so ShowAd always has an interstitial.
+        InitAndLoad_Interstit();
         
 
     }
@@ -138,5 +137,11 @@ public class sc02_AdsIntersit01 : MonoBehaviour
     public void HandleOnAdLeavingApplication(object sender, EventArgs args)
     {
 
+    }
+
+    // Releases the interstitial when the scene is left, also when the ad was never closed.
+    void OnDestroy()
+    {
+        interstitial.Destroy();
     }
 }

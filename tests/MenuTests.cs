@@ -7,6 +7,17 @@ public class MenuTests : Game
     [Fact]
     public void IntroThrowsOnTheirTimersThenLoadsTheMenu()
     {
+        GameObject hips = new GameObject("Hips");
+        hips.tag = "intro_dude_partToThrow";
+        hips.AddComponent<Rigidbody>();
+        hips.transform.parent = new GameObject("Thrown").AsPrefab().transform;
+        var first = new GameObject("EarlierThrower").AddComponent<objectThrower_dude>();
+        var second = new GameObject("EarlierThrower2").AddComponent<objectThrower_dude_v2>();
+        first.objectToThrow = second.objectToThrow = hips.transform.parent.gameObject;
+        first.pointToThrow = second.pointToThrow = Find("ThrowTarget").transform;
+        first.applyForce = second.applyForce = true;
+        Run("wait 0.02");
+        Assert.Equal(2, Player.Roots().Count(g => g.name == "Thrown" && g.transform.GetChild(0).GetComponent<Rigidbody>().velocity.z > 0));
         Run("wait 2.1");
         Assert.Null(Find("CrateThrower"));
         Rigidbody crate = Find("Crate").GetComponent<Rigidbody>();

@@ -79,7 +79,7 @@ public class SandboxTests : Game
         Near(new Vector3(0, 60, 180), Body("Dude").velocity);
         Near(new Vector3(0.1f, 0, 0), Body("Cart").velocity);
         Assert.Equal(1, Heard("cart_push"));
-        Run("tap 400 200");
+        Run("tap 0 599\ntap 400 200");
         Near(new Vector3(0.1f, 0, 0), Body("Cart").velocity);
     }
 
@@ -106,6 +106,9 @@ public class SandboxTests : Game
         Assert.Null(Last("Crate"));
         Assert.Null(Last("Dude"));
         Assert.NotNull(Find("Ground"));
+        Spawn(0, 0);
+        Run("press Spawner Apply_ActionID 4\ntap 400 300\npress Spawner Apply_ActionID2 2\ntap 0 599");
+        Assert.NotNull(Last("Crate"));
     }
 
     [Fact]
@@ -149,6 +152,11 @@ public class SandboxTests : Game
         Run("wait 0.02");
         Assert.Null(Last("Landmine"));
         Assert.True(Said("log: Boom!") && Body("Crate").velocity.magnitude > 0);
+        Spawn(0, 0, 0, 599);
+        Spawn(0, 0, 0, 599);
+        Spawn(3, 0, 0, 599);
+        Run("wait 0.02");
+        Assert.Equal(2, Player.lines.Count(l => l == "log: Boom!"));
         Run("press Spawner Apply_ObjectID 1\npress Spawner Apply_ActionID 1\npress Spawner Apply_ActionID2 1\ntap 400 300\nwait 0.1");
         Assert.True(Said("sound impact_boom on ImpactBomb") && Said("Shell mesh hidden"));
         Assert.True(Body("ImpactBomb").isKinematic);
@@ -304,8 +312,11 @@ public class SandboxTests : Game
         Assert.Null(InterstitialAd.open);
         Assert.Equal(1f, Time.timeScale);
         Assert.Null(Last("Crate"));
-        Run(Pause + "press CloseButton BackToMainMenu\nwait 0.1");
+        Run(Pause + "press CloseButton BackToMainMenu\nwait 0.1\npress StartButton LoadScene 2");
         Assert.True(globalAdsStatus.GetAdApp_Status());
+        Find("Ads").AddComponent<sc02_AdsIntersit01>().timeToShow1 = 1;
+        Run("wait 1.1");
+        Assert.True(Said("ads: show interstitial YOUR_ADMOB_INTERSTITIAL_UNIT_ID_1"));
     }
 
     [Fact]
