@@ -7,13 +7,15 @@ public class MenuTests : Game
     [Fact]
     public void IntroThrowsOnTheirTimersThenLoadsTheMenu()
     {
+        GameObject thrown = new GameObject("Thrown");
         GameObject hips = new GameObject("Hips");
         hips.tag = "intro_dude_partToThrow";
         hips.AddComponent<Rigidbody>();
-        hips.transform.parent = new GameObject("Thrown").AsPrefab().transform;
+        hips.transform.parent = thrown.transform;
+        thrown.AsPrefab();
         var first = new GameObject("EarlierThrower").AddComponent<objectThrower_dude>();
         var second = new GameObject("EarlierThrower2").AddComponent<objectThrower_dude_v2>();
-        first.objectToThrow = second.objectToThrow = hips.transform.parent.gameObject;
+        first.objectToThrow = second.objectToThrow = thrown;
         first.pointToThrow = second.pointToThrow = Find("ThrowTarget").transform;
         first.applyForce = second.applyForce = true;
         Run("wait 0.02");
