@@ -7,10 +7,10 @@ public class struct_Unparenter : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        foreach (GameObject obgv in childs)
+        foreach (GameObject child in childs)
         {
             // Each piece becomes its own root, so deleting one no longer removes the rest.
-            obgv.transform.parent = null;
+            child.transform.parent = null;
         }
     }
 }
