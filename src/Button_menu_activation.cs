@@ -46,10 +46,8 @@ public class Button_menu_activation : MonoBehaviour
 
     public void SelectPlane_ReActNum(int i)
     {
-        int i2 = localSet.vkladkaNum;
-
         // The old tab is hidden before the stored index changes, so only one tab stays active.
-        SelectPlanes[i2].SetActive(false);
+        SelectPlanes[localSet.vkladkaNum].SetActive(false);
         localSet.vkladkaNum = i;
         SelectPlanes[localSet.vkladkaNum].SetActive(true);
 

@@ -13,7 +13,6 @@ public class border_control : MonoBehaviour
     void OnTriggerEnter(Collider other)
     {
         Debug.Log("Detected intruder!");
-        GameObject otherGO = other.gameObject;
-        Destroy(otherGO);
+        Destroy(other.gameObject);
     }
 }

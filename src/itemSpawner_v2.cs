@@ -109,14 +109,14 @@ public class itemSpawner_v2 : MonoBehaviour
     { 
       // ObjectID is shared by every array, so it must be in range for the array the current
       // ActionID uses.
-      GameObject objInstantiated =  Instantiate(itToSpawn_props[ObjectID], pointOfRaycast, Quaternion.identity); 
+      Instantiate(itToSpawn_props[ObjectID], pointOfRaycast, Quaternion.identity); 
     }
 
     void Do_Action_1()
     {
         if(ActionID_2 == 0)
         {
-            GameObject objInstantiated = Instantiate(itToSpawn_bombs[ObjectID], pointOfRaycast, Quaternion.identity);
+            Instantiate(itToSpawn_bombs[ObjectID], pointOfRaycast, Quaternion.identity);
         }
         else if(ActionID_2 == 1)
         {
@@ -126,11 +126,11 @@ public class itemSpawner_v2 : MonoBehaviour
 
     void Do_Action_2()
     {
-        GameObject objInstantiated = Instantiate(itToSpawn_ragdolls[ObjectID], pointOfRaycast, Quaternion.identity);
+        Instantiate(itToSpawn_ragdolls[ObjectID], pointOfRaycast, Quaternion.identity);
     }
     void Do_Action_3()
     {
-        GameObject objInstantiated = Instantiate(itToSpawn_special[ObjectID], pointOfRaycast, Quaternion.identity);
+        Instantiate(itToSpawn_special[ObjectID], pointOfRaycast, Quaternion.identity);
     }
     void Do_Action_4()
     {
@@ -138,7 +138,7 @@ public class itemSpawner_v2 : MonoBehaviour
     }
     void Do_Action_5()
     {
-        GameObject objInstantiated = Instantiate(itToSpawn_structures[ObjectID], pointOfRaycast, Quaternion.identity);
+        Instantiate(itToSpawn_structures[ObjectID], pointOfRaycast, Quaternion.identity);
     }
 
     Vector3 ReturnHitPosition()
@@ -164,8 +164,7 @@ public class itemSpawner_v2 : MonoBehaviour
              pushObj = null;
             }
 
-            pointVector = hit.point;         
-            return pointVector;
+            return hit.point;
         }
         pushObj = null;
   
