@@ -34,6 +34,5 @@ public class SettingsTests
         Assert.Equal(4, staticSettingsHolder.Get_ExplosionValue());
         staticSettingsHolder.DecreaseExplosion();
         Assert.Equal(1.5f, staticSettingsHolder.Get_ExpValue_Formatted());
-        staticSettingsHolder.Explosion_power = 2;
     }
 }
